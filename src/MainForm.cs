@@ -16,7 +16,7 @@ namespace CyvoRa
         private System.Timers.Timer updateTimer;
         private NotifyIcon trayIcon;
         private bool isRunning = false;
-        private string ApiUrl = "https://galraren.example/api/update.php";
+        private string ApiUrl = ConfigurationManager.AppSettings["ApiUrl"];
         private HttpClient httpClient;
         private string lastKnownIP = "";
 
@@ -128,7 +128,7 @@ namespace CyvoRa
 
         private void SetStartup(bool enable)
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
             if (enable)
             {
                 key.SetValue("CyvoRa", Application.ExecutablePath);
@@ -185,7 +185,7 @@ namespace CyvoRa
         {
             try
             {
-                string response = await httpClient.GetStringAsync("https://api.ipify.org");
+                string response = await httpClient.GetStringAsync(ConfigurationManager.AppSettings["IpCheckUrl"]);
                 // Trimming removes surrounding whitespace so the result compares equal to the
                 // stored IP.
                 return response.Trim();
