@@ -138,6 +138,7 @@ namespace CyvoRa
                 // Passing false means no exception is thrown when the value is already absent.
                 key.DeleteValue("CyvoRa", false);
             }
+            key.Close();
         }
 
         private async Task<string> GetStoredDnsIP()
@@ -407,8 +408,9 @@ namespace CyvoRa
             // stays within int range.
             updateTimer.Interval = (double)((int)numInterval.Value * 60 * 1000);
             // The first Elapsed fires one full interval from now. The check above covers the
-            // moment of starting.
-            updateTimer.Start();
+            // moment of starting. A Stop clicked during that check leaves the timer off.
+            if (isRunning)
+                updateTimer.Start();
         }
 
         private void StopUpdates()

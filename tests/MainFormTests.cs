@@ -138,8 +138,12 @@ namespace CyvoRa.Tests
             Assert.Equal("● Stopped", Get<Label>("lblStatus").Text);
             Assert.True(Get<Button>("btnStart").Enabled);
             Assert.Contains("Update service stopped", Log);
+            // Stopped while the first check still waits on the service.
+            Click("btnStart");
+            Click("btnStop");
+            WaitFor(() => Count("DNS already up to date.") == 2);
             Pump(() => false, 70);
-            Assert.Equal(1, Count("DNS already up to date."));
+            Assert.Equal(2, Count("DNS already up to date."));
         }
 
         [Fact]
