@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using System.Drawing;
 using System.Net.Http;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
@@ -169,8 +168,7 @@ namespace CyvoRa
                 // treated as failure.
                 if (jsonResponse["success"]?.Value<bool>() == true)
                 {
-                    string oldIpString = jsonResponse["old_ip"]?.Value<string>();
-                    return oldIpString;
+                    return jsonResponse["old_ip"]?.Value<string>();
                 }
 
                 return null;
@@ -295,12 +293,12 @@ namespace CyvoRa
                 // Compare current IP with stored DNS IP
                 if (currentIP != lastKnownIP)
                 {
-                    LogMessage($"Initial IP mismatch detected. Updating DNS...", Color.Blue, false);
+                    LogMessage("Initial IP mismatch detected. Updating DNS...", Color.Blue, false);
                     await UpdateDNS();
                 }
                 else
                 {
-                    LogMessage($"DNS already up to date.", Color.Green, false);
+                    LogMessage("DNS already up to date.", Color.Green, false);
                 }
             }
         }
@@ -315,7 +313,7 @@ namespace CyvoRa
             // returns. The rest therefore runs only on the UI thread.
             if (txtLog.InvokeRequired)
             {
-                txtLog.Invoke(new System.Windows.Forms.MethodInvoker(() => LogMessage(message, color, isDebug)));
+                txtLog.Invoke(new MethodInvoker(() => LogMessage(message, color, isDebug)));
                 return;
             }
 
@@ -394,19 +392,19 @@ namespace CyvoRa
                 // is sent.
                 if (currentIP != lastKnownIP)
                 {
-                    LogMessage($"Initial IP mismatch detected. Updating DNS...", Color.Blue, false);
+                    LogMessage("Initial IP mismatch detected. Updating DNS...", Color.Blue, false);
                     await UpdateDNS();
                 }
                 else
                 {
-                    LogMessage($"DNS already up to date.", Color.Green, false);
+                    LogMessage("DNS already up to date.", Color.Green, false);
                 }
             }
 
             // Converts minutes to milliseconds. numInterval is limited to 1..1440, so the range is
             // 60,000 to 86,400,000 ms, and the default 120 gives 7,200,000. Even the largest value
             // stays within int range.
-            updateTimer.Interval = (double)((int)numInterval.Value * 60 * 1000);
+            updateTimer.Interval = (int)numInterval.Value * 60 * 1000;
             // The first Elapsed fires one full interval from now. The check above covers the
             // moment of starting. A Stop clicked during that check leaves the timer off.
             if (isRunning)
